@@ -5,7 +5,6 @@ using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.ConfiguracaoAplicati
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.GerenciarFazenda;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.GerenciarTalhao;
-using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.GerenciarTrabalho;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguracoes;
 
 namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.DependencyInversion
@@ -40,22 +39,13 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.DependencyInvers
             yield return CreateTransient<ApresentacaoInitialLoginAplicativo>().WithAbstractions();
             yield return CreateTransient<ApresentacaoConfiguracaoGps>().WithAbstractions();
             yield return CreateTransient<ApresentacaoConfiguracaoPlacaEletronica>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoProtocoloLocal>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoSelecaoTelaConfiguracao>().WithAbstractions();
-            // The X and Y implement offsets are separate presenter types, so each one needs its
-            // own registration.
-            yield return CreateTransient<ApresentacaoConfiguracaoDeslocamentoImplementoX>().WithAbstractions();
             yield return CreateTransient<ApresentacaoConfiguracaoDeslocamentoImplementoY>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoConfiguracaoDeslocamentoAntenaGps>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoConfiguracaoSecao>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoSecaoCentral>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoCriacaoTrabalho>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoGerenciamentoTrabalho>().WithAbstractions();
+            yield return CreateTransient<ApresentacaoConfiguracaoSecaoManual>().WithAbstractions();
+            yield return CreateTransient<ApresentacaoConfiguracaoSecaoAutomatica>().WithAbstractions();
             yield return CreateTransient<ApresentacaoGerenciamentoTalhao>().WithAbstractions();
             yield return CreateTransient<ApresentacaoCadastroTalhao>().WithAbstractions();
             yield return CreateTransient<ApresentacaoGerenciamentoFazenda>().WithAbstractions();
             yield return CreateTransient<ApresentacaoCadastroFazenda>().WithAbstractions();
-            yield return CreateTransient<ApresentacaoConfiguracaoAplicativoVeiculo>().WithAbstractions();
             yield return CreateTransient<ApresentacaoTelaSelecaoConfiguracao>().WithAbstractions();
         }
     }

@@ -6,12 +6,9 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Avalonia.Controls;
-using Solribex.Apresentacao.Avalonia.Popups;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.TelasConfiguracoes;
-using Solribex.Mensagens;
 
 namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguracoes
 {
@@ -23,9 +20,12 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
             // setup calls.
             this.InitializeComponent();
 
-            Clip(10, 10, 490, 210);
-
             InicializarPreview();
+        }
+
+        private void InicializarPreview()
+        {
+            salvarPopUp.DialogContentTemplate = CriarTemplateSucesso();
         }
 
         private IDataTemplate CriarTemplateSucesso()

@@ -3,7 +3,6 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.TelasConfiguracoes;
-using Solribex.Presentation.View;
 using Avalonia.Markup.Xaml;
 using Avalonia.Controls;
 using System.ComponentModel;

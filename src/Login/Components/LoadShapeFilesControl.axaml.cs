@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Mathematics.Model.GeoMapping;
 using Path = System.IO.Path;
-using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.PaginaMontagens;
 
 namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
 {
@@ -361,7 +360,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                 // NomeArquivoSHP.
                 NomeArquivoSHP = NomeArquivoShape = FileShape.Value.Key;
 
-                if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                if (FileShape.Value.Value is FileStream)
                 {
                     // The expected .dbf name is derived from the .shp name, for example
                     // "talhao.shp" becomes "talhao.dbf". The file is then looked for in the same
@@ -369,8 +368,8 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                     NomeArquivoDBase = NomeArquivoDBF = Path.ChangeExtension(NomeArquivoShape, ".dbf");
 
                     // This cast works only when the picked stream is a FileStream, which is why
-                    // the lookup runs only on Windows. Elsewhere the .dbf must be picked by hand,
-                    // so that button is enabled only on Android.
+                    // the lookup runs only then. Otherwise the .dbf must be picked by hand, and
+                    // that button is enabled only on Android.
                     var fileDBasePath = Path.ChangeExtension(((FileStream)FileShape.Value.Value).Name, ".dbf");
 
                     if (!File.Exists(fileDBasePath))
@@ -387,8 +386,8 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                 }
             }
 
-            // Loading is enabled only when both streams are present. On Windows a successful pick
-            // sets both; on other platforms the .dbf must still be picked.
+            // Loading is enabled only when both streams are present. A successful pick of a file
+            // sets both; for any other stream the .dbf must still be picked.
             CarregarHabilitado = FileShape != null && FileDBase != null;
         }
 

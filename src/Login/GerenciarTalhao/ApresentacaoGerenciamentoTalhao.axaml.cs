@@ -14,7 +14,6 @@ using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.Login.Gerencia
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoLogin.GerenciarTalhao;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Fazendas.Dados;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Talhoes.Dados;
-using SOLRIBEX;
 
 namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.GerenciarTalhao;
 

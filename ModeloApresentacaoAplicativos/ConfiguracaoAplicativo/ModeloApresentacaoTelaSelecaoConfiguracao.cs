@@ -1,0 +1,5 @@
+namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.ConfiguracaoAplicativo;
+
+public class ModeloApresentacaoTelaSelecaoConfiguracao : ModeloApresentacao<string, BotaoClickado>
+{
+}

@@ -1,0 +1,7 @@
+using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
+
+namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.TelasConfiguracoes;
+
+public class ModeloApresentacaoConfiguracaoSecaoAutomatica : ModeloApresentacao<IdentidadeTipoControlador, Void>
+{
+}
