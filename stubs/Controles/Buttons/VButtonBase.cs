@@ -18,9 +18,9 @@ public abstract class VButtonBase : Button
     public HorizontalAlignment VTextHorizontalAlignment { get => GetValue(VTextHorizontalAlignmentProperty); set => SetValue(VTextHorizontalAlignmentProperty, value); }
     public static readonly StyledProperty<VerticalAlignment> VTextVerticalAlignmentProperty = AvaloniaProperty.Register<VButtonBase, VerticalAlignment>(nameof(VTextVerticalAlignment), VerticalAlignment.Center);
     public VerticalAlignment VTextVerticalAlignment { get => GetValue(VTextVerticalAlignmentProperty); set => SetValue(VTextVerticalAlignmentProperty, value); }
-    public static readonly StyledProperty<double> VFontSizeProperty = AvaloniaProperty.Register<VButtonBase, double>(nameof(VFontSize), 16);
+    public static readonly StyledProperty<double> VFontSizeProperty = AvaloniaProperty.Register<VButtonBase, double>(nameof(VFontSize), 24);
     public double VFontSize { get => GetValue(VFontSizeProperty); set => SetValue(VFontSizeProperty, value); }
-    public static readonly StyledProperty<FontWeight> VFontWeightProperty = AvaloniaProperty.Register<VButtonBase, FontWeight>(nameof(VFontWeight), FontWeight.Normal);
+    public static readonly StyledProperty<FontWeight> VFontWeightProperty = AvaloniaProperty.Register<VButtonBase, FontWeight>(nameof(VFontWeight), FontWeight.SemiBold);
     public FontWeight VFontWeight { get => GetValue(VFontWeightProperty); set => SetValue(VFontWeightProperty, value); }
     public static readonly StyledProperty<CornerRadius> VCornerRadiusProperty = AvaloniaProperty.Register<VButtonBase, CornerRadius>(nameof(VCornerRadius));
     public CornerRadius VCornerRadius { get => GetValue(VCornerRadiusProperty); set => SetValue(VCornerRadiusProperty, value); }
