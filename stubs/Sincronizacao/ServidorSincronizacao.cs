@@ -3,7 +3,8 @@ namespace Solribex.Infraestrutura.Sincronizacao;
 
 /// <summary>
 /// The sync server, played by a folder (setting SOLRIBEX_SERVIDOR, else "servidor" inside the data
-/// folder). It is reachable while that folder can be used.
+/// folder). It is reachable while that folder can be used. It holds the JSON documents the devices
+/// sent, one file per document in a folder per collection.
 /// </summary>
 public class ServidorSincronizacao(string pasta)
 {
@@ -30,4 +31,20 @@ public class ServidorSincronizacao(string pasta)
             }
         }
     }
+
+    /// <summary>The documents of that collection, by id.</summary>
+    public Dictionary<string, string> Listar(string colecao) =>
+        Directory.Exists(Colecao(colecao))
+            ? Directory.GetFiles(Colecao(colecao), "*.json")
+                .ToDictionary(arquivo => Path.GetFileNameWithoutExtension(arquivo), File.ReadAllText)
+            : [];
+
+    /// <summary>Stores the document under that id, in place of the one it held.</summary>
+    public void Gravar(string colecao, string id, string json)
+    {
+        Directory.CreateDirectory(Colecao(colecao));
+        File.WriteAllText(Path.Combine(Colecao(colecao), id + ".json"), json);
+    }
+
+    private string Colecao(string colecao) => Path.Combine(Pasta, colecao);
 }
