@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Avalonia.Headless.XUnit;
-using Xunit;
 using Solribex.Infraestrutura.Sincronizacao;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.GerenciarFazenda;
