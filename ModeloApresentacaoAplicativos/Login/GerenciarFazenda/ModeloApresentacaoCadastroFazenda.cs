@@ -1,18 +1,53 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Fazendas.Dados;
 
 namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.Login.GerenciarFazenda;
 
-public partial class ModeloApresentacaoCadastroFazenda : ModeloApresentacao<IdentidadeFazenda, Void>
+/// <summary>Registers a new farm, or edits the one given: name, hectares and contour.</summary>
+public partial class ModeloApresentacaoCadastroFazenda()
+    : ModeloApresentacaoCadastroContorno<IdentidadeFazenda, Void>(nameof(ArquivoSelecionado))
 {
-    public event EventHandler? ShowMessageEvent;
+    private IdentidadeFazenda? identidade;
 
-    public string HectaresFazenda { get; set; } = string.Empty;
+    [ObservableProperty]
+    private string tituloCadastro = string.Empty;
 
-    public string PopupMensagem { get; private set; } = string.Empty;
+    [ObservableProperty]
+    private string nomeFazenda = string.Empty;
 
-    public string PopupTitle { get; private set; } = string.Empty;
+    [ObservableProperty]
+    private string hectaresFazenda = string.Empty;
 
-    public bool PopupExecuteGoBack { get; private set; }
+    [ObservableProperty]
+    private bool podeSalvar;
 
-    public void ValidarCampos() => ShowMessageEvent?.Invoke(this, EventArgs.Empty);
+    public string ArquivoSelecionado => TextoArquivo;
+
+    public IAsyncRelayCommand ComandoSalvar => SalvarCommand;
+
+    /// <summary>Saving needs the name and hectares above zero.</summary>
+    public void ValidarCampos() => PodeSalvar = !string.IsNullOrWhiteSpace(NomeFazenda) && LerHectares(HectaresFazenda) > 0;
+
+    protected override Task Iniciar(IdentidadeFazenda? entrada)
+    {
+        identidade = entrada;
+        TituloCadastro = entrada is null ? "Cadastrar Fazenda" : "Editar Fazenda";
+        if (entrada is not null)
+        {
+            var fazenda = Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas)!.Single(f => f.Identidade == entrada);
+            NomeFazenda = fazenda.Nome;
+            HectaresFazenda = EscreverHectares(fazenda.Hectares);
+            GeoPoligonos = fazenda.Contorno;
+        }
+
+        return Task.CompletedTask;
+    }
+
+    [RelayCommand]
+    private Task Salvar()
+    {
+        var fazenda = new Fazenda(identidade ?? new(Guid.NewGuid()), NomeFazenda, LerHectares(HectaresFazenda), GeoPoligonos);
+        return Gravar(Armazenamento.Fazendas, fazenda, f => f.Identidade == fazenda.Identidade, "Fazenda salva com sucesso.");
+    }
 }
