@@ -1,8 +1,46 @@
+using System.IO.Ports;
+using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 
 namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.TelasConfiguracoes;
 
-public class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApresentacao<Void, Void>
+/// <summary>The serial link through which the program reaches a device: its port and its rate.</summary>
+public record ConfiguracaoSerial(string? Porta, int? Baudrate)
 {
-    public IRelayCommand ComandoAlterarConfiguracao { get; } = new RelayCommand(() => { });
+    /// <summary>The standard serial rates, in bits per second.</summary>
+    public static int[] Baudrates { get; } = [4800, 9600, 19200, 38400, 57600, 115200, 230400, 460800, 921600];
+}
+
+/// <summary>
+/// The electronic board's settings: the serial port and rate through which the program reaches it,
+/// loaded from what was saved and saved by ComandoAlterarConfiguracao.
+/// </summary>
+public partial class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApresentacao<Void, Void>
+{
+    private const string Nome = "placa-eletronica";
+    private readonly Armazenamento armazenamento = new();
+
+    [ObservableProperty]
+    private string? portaSerialSelecionada;
+
+    [ObservableProperty]
+    private int? baundrateSelecionado;
+
+    public string[] ListaPortasSeriais { get; } = SerialPort.GetPortNames().Order().ToArray();
+
+    public int[] ListaBaundrate => ConfiguracaoSerial.Baudrates;
+
+    public IRelayCommand ComandoAlterarConfiguracao => AlterarConfiguracaoCommand;
+
+    protected override Task Iniciar(Void? entrada)
+    {
+        var salvo = armazenamento.Ler<ConfiguracaoSerial>(Nome);
+        PortaSerialSelecionada = salvo?.Porta;
+        BaundrateSelecionado = salvo?.Baudrate;
+        return Task.CompletedTask;
+    }
+
+    [RelayCommand]
+    private void AlterarConfiguracao() =>
+        armazenamento.Gravar(Nome, new ConfiguracaoSerial(PortaSerialSelecionada, BaundrateSelecionado));
 }
