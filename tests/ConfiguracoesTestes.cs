@@ -13,7 +13,6 @@ using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Assets;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.ConfiguracaoAplicativo;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguracoes;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.TelasConfiguracoes;
-using Xunit;
 
 namespace Solribex.Maquina.Apresentacao.Testes;
 
