@@ -1,3 +1,4 @@
+using System.Globalization;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
@@ -8,7 +9,12 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos;
 
 public partial class App : Application
 {
-    public override void Initialize() => AvaloniaXamlLoader.Load(this);
+    public override void Initialize()
+    {
+        // The views read the decimal separator from the default thread culture.
+        CultureInfo.DefaultThreadCurrentCulture ??= CultureInfo.CurrentCulture;
+        AvaloniaXamlLoader.Load(this);
+    }
 
     /// <summary>Opens the window and runs the flow; the program ends when the flow does.</summary>
     public override void OnFrameworkInitializationCompleted()

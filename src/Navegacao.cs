@@ -29,12 +29,17 @@ public class Navegacao(IServiceProvider servicos, ContentControl janela) : INave
 
     public bool PodeVoltar { get; private set; }
 
-    public async Task<TSaida?> Abrir<TModelo, TEntrada, TSaida>(TEntrada? entrada)
+    public Task<TSaida?> Abrir<TModelo, TEntrada, TSaida>(TEntrada? entrada)
+        where TModelo : ModeloApresentacao<TEntrada, TSaida> =>
+        AbrirTela<TModelo, TEntrada, TSaida>(entrada, janela.Content is not null);
+
+    /// <summary>Opens the screen; with <paramref name="podeVoltar"/> it shows Voltar.</summary>
+    private async Task<TSaida?> AbrirTela<TModelo, TEntrada, TSaida>(TEntrada? entrada, bool podeVoltar)
         where TModelo : ModeloApresentacao<TEntrada, TSaida>
     {
         var tela = servicos.GetRequiredService<IApresentacao<TModelo>>();
         var anterior = janela.Content;
-        PodeVoltar = anterior is not null;
+        PodeVoltar = podeVoltar;
         janela.Content = tela;
         try
         {
@@ -72,7 +77,10 @@ public class Navegacao(IServiceProvider servicos, ContentControl janela) : INave
             .FirstOrDefault(tipo => tipo.IsGenericType && tipo.GetGenericTypeDefinition() == typeof(IApresentacao<>))
             ?.GetGenericArguments()[0]
             ?? throw new ArgumentException($"Nenhuma tela registrada se chama {nomeTela}.");
-        var tipos = modelo.BaseType!.GetGenericArguments();
+        var baseModelo = modelo.BaseType!;
+        while (!baseModelo.IsGenericType || baseModelo.GetGenericTypeDefinition() != typeof(ModeloApresentacao<,>))
+            baseModelo = baseModelo.BaseType!;
+        var tipos = baseModelo.GetGenericArguments();
         var abrir = GetType().GetMethod(nameof(Abrir))!.MakeGenericMethod(modelo, tipos[0], tipos[1]);
         await (Task)abrir.Invoke(this, [Entrada(tipos[0])])!;
     }
@@ -83,7 +91,7 @@ public class Navegacao(IServiceProvider servicos, ContentControl janela) : INave
                && botao != BotaoClickado.Nenhum)
         {
             if (botao == BotaoClickado.Placa)
-                await Abrir<ModeloApresentacaoConfiguracaoPlacaEletronica, Void, Void>(null);
+                await AbrirTela<ModeloApresentacaoConfiguracaoPlacaEletronica, Void, Void>(null, podeVoltar: true);
             else
                 Console.WriteLine($"Configuração escolhida: {botao}");
         }
