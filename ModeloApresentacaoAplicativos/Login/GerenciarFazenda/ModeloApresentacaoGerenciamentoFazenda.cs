@@ -1,27 +1,81 @@
+using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoLogin.GerenciarFazenda;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Fazendas.Dados;
+using Solribex.Maquina.Mensagens.ModuloCapacidade.Talhoes.Dados;
 
 namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.Login.GerenciarFazenda;
 
-public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao<Void, Fazenda>
+/// <summary>
+/// The list of the stored farms: the operator picks one (the output), registers, edits or deletes them.
+/// </summary>
+public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacaoLista<Void, Fazenda, FazendaItem>
 {
+    private readonly Armazenamento armazenamento = new();
+    private List<Fazenda> fazendas = [];
+
     [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(IsSelecionarHabilitado))]
     private FazendaItem? fazendaSelecionada;
 
+    [ObservableProperty]
+    private bool hasFazendas;
+
+    [ObservableProperty]
+    private bool carregando;
+
     public event EventHandler? ShowMessageEvent;
+
+    public ObservableCollection<FazendaItem> Fazendas => Linhas;
 
     public string PopupMensagem { get; private set; } = string.Empty;
 
     public string PopupTitle { get; private set; } = string.Empty;
 
-    public bool PopupGoBack { get; private set; }
+    public bool PopupGoBack => false;
 
-    public Task EditarFazenda(FazendaItem fazenda) => Task.CompletedTask;
+    public IRelayCommand ComandoNovo => NovoCommand;
 
-    public Task ExcluirFazenda(FazendaItem fazenda)
+    protected override FazendaItem? Selecionado => FazendaSelecionada;
+
+    /// <summary>Opens the registration of that farm; the list is read again when it closes.</summary>
+    public Task EditarFazenda(FazendaItem fazenda) => Cadastrar(fazenda.Identidade);
+
+    /// <summary>Deletes the farm with its talhões and says so.</summary>
+    public async Task ExcluirFazenda(FazendaItem fazenda)
     {
+        armazenamento.Gravar(Armazenamento.Fazendas, fazendas.Where(f => f.Identidade != fazenda.Identidade).ToList());
+        var talhoes = armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
+        var excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade);
+        armazenamento.Gravar(Armazenamento.Talhoes, talhoes);
+        await Carregar();
+        PopupTitle = "Fazenda excluída";
+        PopupMensagem = $"A fazenda {fazenda.Nome} foi excluída, com {excluidos} talhão(ões).";
         ShowMessageEvent?.Invoke(this, EventArgs.Empty);
-        return Task.CompletedTask;
+    }
+
+    protected override Task Iniciar(Void? entrada) => Carregar();
+
+    protected override string Nome(FazendaItem item) => item.Nome;
+
+    protected override Fazenda Saida(FazendaItem item) => fazendas.First(f => f.Identidade == item.Identidade);
+
+    [RelayCommand]
+    private Task Novo() => Cadastrar(null);
+
+    private async Task Cadastrar(IdentidadeFazenda? fazenda)
+    {
+        await Navegacao!.Abrir<ModeloApresentacaoCadastroFazenda, IdentidadeFazenda, Void>(fazenda);
+        await Carregar();
+    }
+
+    private async Task Carregar()
+    {
+        Carregando = true;
+        fazendas = await Task.Run(() => armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? []);
+        Exibir(fazendas.Select(f => new FazendaItem(f.Identidade, f.Nome, f.Hectares.ToString("N2"))));
+        HasFazendas = Total > 0;
+        Carregando = false;
     }
 }
