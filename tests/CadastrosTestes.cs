@@ -110,7 +110,7 @@ public sealed class CadastrosTestes : IDisposable
         }
         Digitar(t, "TextBoxNome", " ");
         Assert.False(salvar.IsEffectivelyEnabled);
-        Clicar(Botao(t, b => b.VText == "Voltar"));
+        t.Tocar(Botao(t, b => b.VText == "Voltar"));
         await Terminal.Esperar(() => t.Fluxo.IsCompleted);
 
         t.Executar("ApresentacaoCadastroTalhao");
@@ -144,7 +144,7 @@ public sealed class CadastrosTestes : IDisposable
         Carregar(t, sede);
         Assert.Equal((false, "sede.shp"), (enviar.IsEffectivelyEnabled, Arquivo(t)));
         Assert.NotEqual(semContorno, lixeira.VNormalBackground);
-        Clicar(lixeira);
+        t.Tocar(lixeira);
         Assert.Equal((true, "Nenhum arquivo", semContorno), (enviar.IsEffectivelyEnabled, Arquivo(t), lixeira.VNormalBackground));
     }
 
@@ -166,14 +166,14 @@ public sealed class CadastrosTestes : IDisposable
     /// <summary>Opens the loader and loads the pair as it does after the pick.</summary>
     private static void Carregar(Terminal t, string shp)
     {
-        Clicar(Enviar(t));
+        t.Tocar(Enviar(t));
         var carregador = t.Achar<LoadShapeFilesControl>("LoadShape");
         var nome = Path.GetFileName(shp);
         carregador.FileShape = new(nome, File.OpenRead(shp));
         carregador.FileDBase = new(Path.ChangeExtension(nome, ".dbf"), File.OpenRead(Path.ChangeExtension(shp, ".dbf")));
         carregador.NomeArquivoShape = nome;
         carregador.CarregarHabilitado = true;
-        Clicar(t.Achar<Button>("PART_Button_Load"));
+        t.Tocar(t.Achar<Button>("PART_Button_Load"));
     }
 
     private static void Digitar(Terminal t, string campo, string texto)
@@ -196,20 +196,10 @@ public sealed class CadastrosTestes : IDisposable
         return t.Janela.GetVisualDescendants().OfType<VButton>().First(qual);
     }
 
-    /// <summary>Taps the control's centre with the mouse, as the operator does.</summary>
-    private static void Clicar(Control alvo)
-    {
-        var janela = (Window)TopLevel.GetTopLevel(alvo)!;
-        janela.UpdateLayout();
-        var ponto = alvo.TranslatePoint(new Avalonia.Point(alvo.Bounds.Width / 2, alvo.Bounds.Height / 2), janela)!.Value;
-        janela.MouseDown(ponto, MouseButton.Left);
-        janela.MouseUp(ponto, MouseButton.Left);
-    }
-
     /// <summary>Saves, closes the message and waits for the screen to conclude.</summary>
     private static async Task<string?[]> Salvar(Terminal t, Task tela)
     {
-        Clicar(Botao(t, b => b.VText == "Salvar"));
+        t.Tocar(Botao(t, b => b.VText == "Salvar"));
         var textos = await Mensagem(t);
         await Terminal.Esperar(() => tela.IsCompleted);
         return textos;
@@ -222,7 +212,7 @@ public sealed class CadastrosTestes : IDisposable
         await Terminal.Esperar(() => popup.IsOpen);
         t.Janela.UpdateLayout();
         var textos = popup.GetVisualDescendants().OfType<TextBlock>().Select(b => b.Text).ToArray();
-        Clicar(popup.GetVisualDescendants().OfType<VButton>().First());
+        t.Tocar(popup.GetVisualDescendants().OfType<VButton>().First());
         return textos;
     }
 }

@@ -109,8 +109,6 @@ public class ConfiguracoesTestes
     {
         var botao = t.Janela.GetVisualDescendants().OfType<VButtonBase>()
             .First(b => b.VText == texto && b.IsEffectivelyVisible);
-        var centro = botao.TranslatePoint(new Point(botao.Bounds.Width / 2, botao.Bounds.Height / 2), t.Janela)!.Value;
-        t.Janela.MouseDown(centro, MouseButton.Left);
-        t.Janela.MouseUp(centro, MouseButton.Left);
+        t.Tocar(botao);
     }
 }

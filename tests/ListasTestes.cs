@@ -30,18 +30,18 @@ public class ListasTestes
         Assert.Equal(["Alfa", "Bravo", "Charlie", "Delta", "Eco", "Foxtrot"], modelo.Fazendas.Select(f => f.Nome));
         Assert.Equal("1 de 2", modelo.TextoPaginacao);
 
-        Clicar(t, Botao(t, modelo.ComandoProximaPage));
+        t.Tocar(Botao(t, modelo.ComandoProximaPage));
         Assert.Equal(["Golf", "Hotel"], modelo.Fazendas.Select(f => f.Nome));
         t.Achar<SearchBox>().Text = "O";
-        Clicar(t, Botao(t, modelo.ComandoOrdenarAlfabeticamente));
+        t.Tocar(Botao(t, modelo.ComandoOrdenarAlfabeticamente));
         Assert.Equal(["Hotel", "Golf", "Foxtrot", "Eco", "Bravo"], modelo.Fazendas.Select(f => f.Nome));
         Assert.Equal(180, modelo.AnguloRotacionIcono);
 
         var selecionar = Botao(t, "Selecionar");
         Assert.False(selecionar.IsEffectivelyEnabled);
-        Clicar(t, Linha(t, "Golf"));
+        t.Tocar(Linha(t, "Golf"));
         Assert.Equal("Golf", modelo.FazendaSelecionada?.Nome);
-        Clicar(t, selecionar);
+        t.Tocar(selecionar);
         await Terminal.Esperar(() => t.Fluxo.IsCompleted);
     }
 
@@ -54,14 +54,14 @@ public class ListasTestes
         Console.SetOut(saida);
         t.Executar();
         await Terminal.Esperar(() => t.Janela.Content is ApresentacaoGerenciamentoFazenda { ModeloApresentacao.HasFazendas: true });
-        Clicar(t, Linha(t, "Boa Vista"));
-        Clicar(t, Botao(t, "Selecionar"));
+        t.Tocar(Linha(t, "Boa Vista"));
+        t.Tocar(Botao(t, "Selecionar"));
 
         var modelo = (await t.Tela<ApresentacaoGerenciamentoTalhao>()).ModeloApresentacao;
         await Terminal.Esperar(() => modelo.HasTalhao);
         Assert.Equal(["Boa Vista B1 Soja", "Boa Vista B2 Soja"], modelo.ListaTalhoes.Select(l => $"{l.Fazenda} {l.Nome} {l.Cultura}"));
-        Clicar(t, Linha(t, "B2"));
-        Clicar(t, Botao(t, "Selecionar"));
+        t.Tocar(Linha(t, "B2"));
+        t.Tocar(Botao(t, "Selecionar"));
         await Terminal.Esperar(() => saida.ToString().Contains("Talhão escolhido: B2"));
         Console.SetOut(saidaPadrao);
         Assert.IsType<ApresentacaoGerenciamentoTalhao>(t.Janela.Content);
@@ -106,8 +106,8 @@ public class ListasTestes
         Assert.Equal(["Boa Vista"], fazendas.Fazendas.Select(f => f.Nome));
         Assert.Equal(["Boa Vista"], t.Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas)!.Select(f => f.Nome));
         Assert.Equal(["B1"], t.Armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes)!.Select(l => l.Nome));
-        Clicar(t, Botao(t, "Fechar"));
-        Clicar(t, Botao(t, "Voltar"));
+        t.Tocar(Botao(t, "Fechar"));
+        t.Tocar(Botao(t, "Voltar"));
         await Terminal.Esperar(() => t.Fluxo.IsCompleted);
 
         t.Executar("ApresentacaoGerenciamentoTalhao");
@@ -127,13 +127,13 @@ public class ListasTestes
         await Terminal.Esperar(() => modelo.HasTalhao);
         Assert.Equal(["Aurora", "Boa Vista"], modelo.ListaTalhoes.Select(l => l.Fazenda));
         var selecionar = Botao(t, "Selecionar");
-        Clicar(t, Linha(t, "A1"));
+        t.Tocar(Linha(t, "A1"));
         Assert.True(selecionar.IsEffectivelyEnabled);
-        Clicar(t, Linha(t, "A1"));
+        t.Tocar(Linha(t, "A1"));
         Assert.Null(modelo.TalhaoSelecionado);
         Assert.False(selecionar.IsEffectivelyEnabled);
 
-        Clicar(t, Linha(t, "B1").GetVisualDescendants().OfType<VButton>().First());
+        t.Tocar(Linha(t, "B1").GetVisualDescendants().OfType<VButton>().First());
         var cadastro = (await t.Tela<ApresentacaoCadastroTalhao>()).ModeloApresentacao;
         var guardados = t.Armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes)!;
         guardados[1].Nome = "B1 novo";
@@ -155,8 +155,8 @@ public class ListasTestes
     /// <summary>The row's delete button, then Deletar in the confirmation; waits for the message.</summary>
     private static async Task Excluir(Terminal t, string linha, Func<string> mensagem)
     {
-        Clicar(t, Linha(t, linha).GetVisualDescendants().OfType<VButton>().Last());
-        Clicar(t, Botao(t, "Deletar"));
+        t.Tocar(Linha(t, linha).GetVisualDescendants().OfType<VButton>().Last());
+        t.Tocar(Botao(t, "Deletar"));
         await Terminal.Esperar(() => mensagem() != "" && t.Janela.GetVisualDescendants().OfType<TextBlock>().Any(x => x.Text == mensagem()));
     }
 
@@ -169,14 +169,4 @@ public class ListasTestes
 
     private static Button Botao(Terminal t, ICommand comando) =>
         t.Janela.GetVisualDescendants().OfType<Button>().First(b => b.Command == comando);
-
-    /// <summary>A left click with the mouse in the middle of the control.</summary>
-    private static void Clicar(Terminal t, Control controle)
-    {
-        t.Janela.UpdateLayout();
-        var ponto = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), t.Janela)!.Value;
-        t.Janela.MouseDown(ponto, MouseButton.Left);
-        t.Janela.MouseUp(ponto, MouseButton.Left);
-        Dispatcher.UIThread.RunJobs();
-    }
 }

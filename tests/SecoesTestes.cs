@@ -107,19 +107,9 @@ public class SecoesTestes
     }
 }
 
-/// <summary>The operator's touches: a tap (press and release) at the middle of a control.</summary>
+/// <summary>The operator's touches on the keypad and the screens.</summary>
 internal static class Toques
 {
-    public static void Tocar(this Terminal t, Control controle)
-    {
-        t.Janela.UpdateLayout();
-        var ponto = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), t.Janela)!.Value;
-        t.Janela.MouseDown(ponto, MouseButton.Left);
-        t.Janela.MouseUp(ponto, MouseButton.Left);
-        t.Janela.MouseMove(default);
-        Dispatcher.UIThread.RunJobs();
-    }
-
     /// <summary>Goes back from the screen (its Voltar, hidden on the first screen) and opens it again.</summary>
     public static async Task<T> Reabrir<T>(this Terminal t, T tela) where T : Control
     {

@@ -1,6 +1,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
+using Avalonia.Input;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos;
@@ -62,6 +63,17 @@ public sealed class Terminal
             Dispatcher.UIThread.RunJobs();
             await Task.Delay(10);
         }
+        Dispatcher.UIThread.RunJobs();
+    }
+
+    /// <summary>A tap (press and release) at the middle of the control, as the operator's finger.</summary>
+    public void Tocar(Control controle)
+    {
+        Janela.UpdateLayout();
+        var ponto = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), Janela)!.Value;
+        Janela.MouseDown(ponto, MouseButton.Left);
+        Janela.MouseUp(ponto, MouseButton.Left);
+        Janela.MouseMove(default);
         Dispatcher.UIThread.RunJobs();
     }
 
