@@ -100,7 +100,7 @@ public sealed class CadastrosTestes : IDisposable
         t.Armazenamento.Gravar(Armazenamento.Fazendas, new List<Fazenda> { new(new(Guid.NewGuid()), "Alfa", 10, []) });
         t.Executar("ApresentacaoCadastroFazenda");
         await t.Tela<ApresentacaoCadastroFazenda>();
-        var salvar = Botao(t, b => b.VText == "Salvar");
+        var salvar = t.Botao("Salvar");
         Assert.False(salvar.IsEffectivelyEnabled);
         Digitar(t, "TextBoxNome", "Sede");
         foreach (var (hectares, pode) in new[] { ("0", false), ("ab", false), ("0,5", true) })
@@ -110,12 +110,12 @@ public sealed class CadastrosTestes : IDisposable
         }
         Digitar(t, "TextBoxNome", " ");
         Assert.False(salvar.IsEffectivelyEnabled);
-        t.Tocar(Botao(t, b => b.VText == "Voltar"));
+        t.Tocar(t.Botao("Voltar"));
         await Terminal.Esperar(() => t.Fluxo.IsCompleted);
 
         t.Executar("ApresentacaoCadastroTalhao");
         await t.Tela<ApresentacaoCadastroTalhao>();
-        salvar = Botao(t, b => b.VText == "Salvar");
+        salvar = t.Botao("Salvar");
         Digitar(t, "TextBoxNome", "T1");
         Digitar(t, "TextBoxHectares", "2");
         Assert.False(salvar.IsEffectivelyEnabled);
@@ -199,7 +199,7 @@ public sealed class CadastrosTestes : IDisposable
     /// <summary>Saves, closes the message and waits for the screen to conclude.</summary>
     private static async Task<string?[]> Salvar(Terminal t, Task tela)
     {
-        t.Tocar(Botao(t, b => b.VText == "Salvar"));
+        t.Tocar(t.Botao("Salvar"));
         var textos = await Mensagem(t);
         await Terminal.Esperar(() => tela.IsCompleted);
         return textos;

@@ -31,7 +31,7 @@ public class ConfiguracoesTestes
         object?[] escolha = ["Externa", caixas[1].Items.Cast<object>().LastOrDefault(), 115200];
         for (var i = 0; i < 3; i++)
             caixas[i].SelectedItem = escolha[i];
-        Tocar(t, "Salvar");
+        t.Tocar(t.Botao("Salvar"));
         Assert.Equal(new ConfiguracaoGps("Externa", (string?)escolha[1], 115200),
             t.Armazenamento.Ler<ConfiguracaoGps>("gps-" + Navegacao.Aplicativo.Id));
 
@@ -48,22 +48,22 @@ public class ConfiguracoesTestes
         var t = new Terminal();
         t.Executar(nameof(ApresentacaoTelaSelecaoConfiguracao));
         await t.Tela<ApresentacaoTelaSelecaoConfiguracao>();
-        Tocar(t, "Placa");
+        t.Tocar(t.Botao("Placa"));
         var placa = await t.Tela<ApresentacaoConfiguracaoPlacaEletronica>();
         var caixas = Caixas(t);
         object?[] escolha = [caixas[0].Items.Cast<object>().FirstOrDefault(), 9600];
         caixas[0].SelectedItem = escolha[0];
         caixas[1].SelectedItem = escolha[1];
 
-        Tocar(t, "Salvar");
+        t.Tocar(t.Botao("Salvar"));
         var popup = t.Achar<DialogHost>("salvarPopUp");
         Assert.True(popup.IsOpen);
-        Tocar(t, "Fechar");
+        t.Tocar(t.Botao("Fechar"));
         Assert.False(popup.IsOpen);
 
-        Tocar(t, "Voltar");
+        t.Tocar(t.Botao("Voltar"));
         await t.Tela<ApresentacaoTelaSelecaoConfiguracao>();
-        Tocar(t, "Placa");
+        t.Tocar(t.Botao("Placa"));
         Assert.NotSame(placa, await t.Tela<ApresentacaoConfiguracaoPlacaEletronica>());
         await Terminal.Esperar(() => Caixas(t).Select(c => c.SelectedItem).SequenceEqual(escolha));
     }
@@ -84,12 +84,12 @@ public class ConfiguracoesTestes
             var hora = tela.ModeloApresentacao.InformacaoHeader.CurrentDeviceTime;
             await Terminal.Esperar(() => tela.ModeloApresentacao.InformacaoHeader.CurrentDeviceTime > hora);
 
-            Tocar(t, "Configuração Aplicativo");
+            t.Tocar(t.Botao("Configuração Aplicativo"));
             await Terminal.Esperar(() => saida.ToString().Contains("ConfigurarAplicativo"));
-            Tocar(t, "Protocolo");
+            t.Tocar(t.Botao("Protocolo"));
             await Terminal.Esperar(() => saida.ToString().Contains("Protocolo"));
 
-            Tocar(t, "Voltar");
+            t.Tocar(t.Botao("Voltar"));
             await Terminal.Esperar(() => t.Fluxo.IsCompleted);
             Assert.Null(t.Janela.Content);
         }
@@ -102,13 +102,5 @@ public class ConfiguracoesTestes
     private static List<VComboBox> Caixas(Terminal t)
     {
         return t.Janela.GetVisualDescendants().OfType<VComboBox>().ToList();
-    }
-
-    /// <summary>Taps the visible button with that text, as a finger would.</summary>
-    private static void Tocar(Terminal t, string texto)
-    {
-        var botao = t.Janela.GetVisualDescendants().OfType<VButtonBase>()
-            .First(b => b.VText == texto && b.IsEffectivelyVisible);
-        t.Tocar(botao);
     }
 }

@@ -37,7 +37,7 @@ public class ListasTestes
         Assert.Equal(["Hotel", "Golf", "Foxtrot", "Eco", "Bravo"], modelo.Fazendas.Select(f => f.Nome));
         Assert.Equal(180, modelo.AnguloRotacionIcono);
 
-        var selecionar = Botao(t, "Selecionar");
+        var selecionar = t.Botao("Selecionar");
         Assert.False(selecionar.IsEffectivelyEnabled);
         t.Tocar(Linha(t, "Golf"));
         Assert.Equal("Golf", modelo.FazendaSelecionada?.Nome);
@@ -55,13 +55,13 @@ public class ListasTestes
         t.Executar();
         await Terminal.Esperar(() => t.Janela.Content is ApresentacaoGerenciamentoFazenda { ModeloApresentacao.HasFazendas: true });
         t.Tocar(Linha(t, "Boa Vista"));
-        t.Tocar(Botao(t, "Selecionar"));
+        t.Tocar(t.Botao("Selecionar"));
 
         var modelo = (await t.Tela<ApresentacaoGerenciamentoTalhao>()).ModeloApresentacao;
         await Terminal.Esperar(() => modelo.HasTalhao);
         Assert.Equal(["Boa Vista B1 Soja", "Boa Vista B2 Soja"], modelo.ListaTalhoes.Select(l => $"{l.Fazenda} {l.Nome} {l.Cultura}"));
         t.Tocar(Linha(t, "B2"));
-        t.Tocar(Botao(t, "Selecionar"));
+        t.Tocar(t.Botao("Selecionar"));
         await Terminal.Esperar(() => saida.ToString().Contains("Talhão escolhido: B2"));
         Console.SetOut(saidaPadrao);
         Assert.IsType<ApresentacaoGerenciamentoTalhao>(t.Janela.Content);
@@ -106,8 +106,8 @@ public class ListasTestes
         Assert.Equal(["Boa Vista"], fazendas.Fazendas.Select(f => f.Nome));
         Assert.Equal(["Boa Vista"], t.Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas)!.Select(f => f.Nome));
         Assert.Equal(["B1"], t.Armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes)!.Select(l => l.Nome));
-        t.Tocar(Botao(t, "Fechar"));
-        t.Tocar(Botao(t, "Voltar"));
+        t.Tocar(t.Botao("Fechar"));
+        t.Tocar(t.Botao("Voltar"));
         await Terminal.Esperar(() => t.Fluxo.IsCompleted);
 
         t.Executar("ApresentacaoGerenciamentoTalhao");
@@ -126,7 +126,7 @@ public class ListasTestes
         var modelo = (await t.Tela<ApresentacaoGerenciamentoTalhao>()).ModeloApresentacao;
         await Terminal.Esperar(() => modelo.HasTalhao);
         Assert.Equal(["Aurora", "Boa Vista"], modelo.ListaTalhoes.Select(l => l.Fazenda));
-        var selecionar = Botao(t, "Selecionar");
+        var selecionar = t.Botao("Selecionar");
         t.Tocar(Linha(t, "A1"));
         Assert.True(selecionar.IsEffectivelyEnabled);
         t.Tocar(Linha(t, "A1"));
@@ -156,16 +156,13 @@ public class ListasTestes
     private static async Task Excluir(Terminal t, string linha, Func<string> mensagem)
     {
         t.Tocar(Linha(t, linha).GetVisualDescendants().OfType<VButton>().Last());
-        t.Tocar(Botao(t, "Deletar"));
+        t.Tocar(t.Botao("Deletar"));
         await Terminal.Esperar(() => mensagem() != "" && t.Janela.GetVisualDescendants().OfType<TextBlock>().Any(x => x.Text == mensagem()));
     }
 
     private static ListBoxItem Linha(Terminal t, string texto) =>
         t.Janela.GetVisualDescendants().OfType<ListBoxItem>()
             .First(i => i.GetVisualDescendants().OfType<TextBlock>().Any(x => x.Text == texto));
-
-    private static VButton Botao(Terminal t, string texto) =>
-        t.Janela.GetVisualDescendants().OfType<VButton>().Last(b => b.VText == texto);
 
     private static Button Botao(Terminal t, ICommand comando) =>
         t.Janela.GetVisualDescendants().OfType<Button>().First(b => b.Command == comando);

@@ -125,7 +125,4 @@ internal static class Toques
         foreach (var tecla in teclas)
             t.Tocar(t.Janela.GetVisualDescendants().OfType<Button>().First(botao => botao.Tag as string == tecla.ToString()));
     }
-
-    public static VButton Botao(this Terminal t, string texto) =>
-        t.Janela.GetVisualDescendants().OfType<VButton>().First(botao => botao.VText == texto);
 }

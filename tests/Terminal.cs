@@ -4,6 +4,7 @@ using Avalonia.Headless;
 using Avalonia.Input;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos;
 using Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.DependencyInversion;
 using Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos;
@@ -75,6 +76,13 @@ public sealed class Terminal
         Janela.MouseUp(ponto, MouseButton.Left);
         Janela.MouseMove(default);
         Dispatcher.UIThread.RunJobs();
+    }
+
+    /// <summary>The visible button with that text.</summary>
+    public VButtonBase Botao(string texto)
+    {
+        Janela.UpdateLayout();
+        return Janela.GetVisualDescendants().OfType<VButtonBase>().First(b => b.VText == texto && b.IsEffectivelyVisible);
     }
 
     /// <summary>The control of that type and name on the screen, or the first of that type.</summary>
