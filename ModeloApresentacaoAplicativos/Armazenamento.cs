@@ -32,5 +32,13 @@ public class Armazenamento(string pasta)
         File.WriteAllText(Caminho(nome), JsonSerializer.Serialize(valor));
     }
 
+    /// <summary>Reads the list saved under that name (empty when none), changes it and saves it back.</summary>
+    public void Alterar<T>(string nome, Action<List<T>> alteracao)
+    {
+        var lista = Ler<List<T>>(nome) ?? [];
+        alteracao(lista);
+        Gravar(nome, lista);
+    }
+
     private string Caminho(string nome) => Path.Combine(Pasta, nome + ".json");
 }

@@ -67,13 +67,11 @@ public abstract partial class ModeloApresentacaoCadastroContorno<TEntrada, TSaid
     protected async Task Gravar<T>(string nome, T registro, Predicate<T> mesmo, string mensagem)
     {
         Processando = true;
-        await Task.Run(() =>
+        await Task.Run(() => Armazenamento.Alterar<T>(nome, registros =>
         {
-            var registros = Armazenamento.Ler<List<T>>(nome) ?? [];
             registros.RemoveAll(mesmo);
             registros.Add(registro);
-            Armazenamento.Gravar(nome, registros);
-        });
+        }));
         Processando = false;
         MostrarMensagem("Sucesso", mensagem, true);
     }

@@ -46,9 +46,8 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
     public async Task ExcluirFazenda(FazendaItem fazenda)
     {
         armazenamento.Gravar(Armazenamento.Fazendas, fazendas.Where(f => f.Identidade != fazenda.Identidade).ToList());
-        var talhoes = armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
-        var excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade);
-        armazenamento.Gravar(Armazenamento.Talhoes, talhoes);
+        var excluidos = 0;
+        armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, talhoes => excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade));
         await Carregar();
         PopupTitle = "Fazenda excluída";
         PopupMensagem = $"A fazenda {fazenda.Nome} foi excluída, com {excluidos} talhão(ões).";

@@ -31,7 +31,7 @@ public partial class ModeloApresentacaoCadastroTalhao()
 
     public string ArquivoContorno => TextoArquivo;
 
-    public bool IsOnline => ServidorSincronizacao.Configurado(Armazenamento.PastaDados).IsOnline;
+    public bool IsOnline { get; } = ServidorSincronizacao.Configurado(Armazenamento.PastaDados).IsOnline;
 
     public IAsyncRelayCommand ComandoSalvar => SalvarCommand;
 

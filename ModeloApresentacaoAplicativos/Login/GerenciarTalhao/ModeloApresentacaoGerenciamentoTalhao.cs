@@ -67,8 +67,7 @@ public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoL
     public async Task ExcluirTalhao(TalhaoItem? talhao)
     {
         if (talhao is null) return;
-        var todos = armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
-        armazenamento.Gravar(Armazenamento.Talhoes, todos.Where(t => t.Identidade != talhao.Identidade).ToList());
+        armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, todos => todos.RemoveAll(t => t.Identidade == talhao.Identidade));
         await ObterTalhoes();
         PopupTitle = "Talhão excluído";
         PopupMensagem = $"O talhão {talhao.Nome} foi excluído.";
