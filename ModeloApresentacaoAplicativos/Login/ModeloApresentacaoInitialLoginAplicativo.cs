@@ -48,13 +48,16 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
         var talhoes = armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
         List<Fazenda> novasFazendas = [];
         List<Talhao> novosTalhoes = [];
+        Dictionary<string, string> fazendasRemotas = [], talhoesRemotos = [];
         var status = StatusSincronizacao;
 
         EstadoEventos = "Recebendo do servidor…";
         (status.QuantidadeMensagensDownload, status.MensagensPorSegundoDownlaod) = await Etapa(v => status.Downlaoding = v, () =>
         {
-            novasFazendas = Faltantes(servidor, Armazenamento.Fazendas, fazendas, f => f.Identidade.Id);
-            novosTalhoes = Faltantes(servidor, Armazenamento.Talhoes, talhoes, t => t.Identidade.Id);
+            fazendasRemotas = servidor.Listar(Armazenamento.Fazendas);
+            talhoesRemotos = servidor.Listar(Armazenamento.Talhoes);
+            novasFazendas = Faltantes(fazendasRemotas, fazendas, f => f.Identidade.Id);
+            novosTalhoes = Faltantes(talhoesRemotos, talhoes, t => t.Identidade.Id);
             return novasFazendas.Count + novosTalhoes.Count;
         });
 
@@ -68,8 +71,8 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
 
         EstadoEventos = "Enviando ao servidor…";
         (status.QuantidadeMensagensUpload, status.MensagensPorSegundoUpload) = await Etapa(v => status.Uploading = v, () =>
-            Enviar(servidor, Armazenamento.Fazendas, fazendas, f => f.Identidade.Id)
-            + Enviar(servidor, Armazenamento.Talhoes, talhoes, t => t.Identidade.Id));
+            Enviar(servidor, Armazenamento.Fazendas, fazendasRemotas, fazendas, f => f.Identidade.Id)
+            + Enviar(servidor, Armazenamento.Talhoes, talhoesRemotos, talhoes, t => t.Identidade.Id));
     }
 
     /// <summary>Runs a step off the UI thread, flagged while it runs; gives its count and rate.</summary>
@@ -83,15 +86,16 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
         return (quantidade, Math.Round(quantidade / relogio.Elapsed.TotalSeconds, 1));
     }
 
-    private static List<T> Faltantes<T>(ServidorSincronizacao servidor, string colecao, List<T> locais, Func<T, Guid> id) =>
-        servidor.Listar(colecao)
+    private static List<T> Faltantes<T>(Dictionary<string, string> remotos, List<T> locais, Func<T, Guid> id) =>
+        remotos
             .ExceptBy(locais.Select(local => id(local).ToString()), documento => documento.Key)
             .Select(documento => JsonSerializer.Deserialize<T>(documento.Value)!)
             .ToList();
 
-    private static int Enviar<T>(ServidorSincronizacao servidor, string colecao, List<T> locais, Func<T, Guid> id)
+    /// <summary>Sends the device's documents that the server, as listed at the download, lacks or holds in another form.</summary>
+    private static int Enviar<T>(
+        ServidorSincronizacao servidor, string colecao, Dictionary<string, string> remotos, List<T> locais, Func<T, Guid> id)
     {
-        var remotos = servidor.Listar(colecao);
         var diferentes = locais
             .Select(local => (Id: id(local).ToString(), Json: JsonSerializer.Serialize(local)))
             .Where(local => remotos.GetValueOrDefault(local.Id) != local.Json)
