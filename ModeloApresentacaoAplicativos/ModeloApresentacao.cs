@@ -51,6 +51,16 @@ public abstract partial class ModeloApresentacao<TEntrada, TSaida> : ObservableO
 
     protected INavegacao? Navegacao { get; private set; }
 
+    /// <summary>Raised for the screen to show the message pop-up of PopupTitle and PopupMensagem.</summary>
+    public event EventHandler? ShowMessageEvent;
+
+    public string PopupMensagem { get; private set; } = string.Empty;
+
+    public string PopupTitle { get; private set; } = string.Empty;
+
+    /// <summary>Going back follows the closing of the message.</summary>
+    public bool PopupExecuteGoBack { get; private set; }
+
     /// <summary>Shows the screen for this input; completes with its output when it concludes.</summary>
     public async Task<TSaida?> Apresentar(TEntrada? entrada, INavegacao navegacao)
     {
@@ -67,6 +77,14 @@ public abstract partial class ModeloApresentacao<TEntrada, TSaida> : ObservableO
     protected virtual Task Iniciar(TEntrada? entrada) => Task.CompletedTask;
 
     protected void Concluir(TSaida? saida) => conclusao.TrySetResult(saida);
+
+    protected void MostrarMensagem(string titulo, string mensagem, bool voltar = false)
+    {
+        PopupTitle = titulo;
+        PopupMensagem = mensagem;
+        PopupExecuteGoBack = voltar;
+        ShowMessageEvent?.Invoke(this, EventArgs.Empty);
+    }
 
     /// <summary>Concludes with no output.</summary>
     [RelayCommand]

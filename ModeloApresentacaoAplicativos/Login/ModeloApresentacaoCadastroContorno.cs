@@ -29,18 +29,10 @@ public abstract partial class ModeloApresentacaoCadastroContorno<TEntrada, TSaid
     [ObservableProperty]
     private bool processando;
 
-    public event EventHandler? ShowMessageEvent;
-
     /// <summary>There is a contour: the upload is off until it is dropped.</summary>
     public bool ArquivoValido => GeoPoligonos.Length > 0;
 
     public IBrush ButtonTrashColor => ArquivoValido ? ComContorno : SemContorno;
-
-    public string PopupMensagem { get; private set; } = string.Empty;
-
-    public string PopupTitle { get; private set; } = string.Empty;
-
-    public bool PopupExecuteGoBack { get; private set; }
 
     public IRelayCommand<object> ComandoCarregarArquivos => CarregarArquivosCommand;
 
@@ -78,14 +70,6 @@ public abstract partial class ModeloApresentacaoCadastroContorno<TEntrada, TSaid
 
     partial void OnGeoPoligonosChanged(GeoPolygon2D[] value) => OnPropertyChanged(propriedadeArquivo);
 
-    private void MostrarMensagem(string titulo, string mensagem, bool voltar)
-    {
-        PopupTitle = titulo;
-        PopupMensagem = mensagem;
-        PopupExecuteGoBack = voltar;
-        ShowMessageEvent?.Invoke(this, EventArgs.Empty);
-    }
-
     /// <summary>
     /// Runs after the loader: its polygons and file name have already come through the bindings;
     /// a failed load is reported with the loader's feedback.
@@ -95,7 +79,7 @@ public abstract partial class ModeloApresentacaoCadastroContorno<TEntrada, TSaid
     {
         dynamic controle = carregador;
         if (!(bool)controle.Success)
-            MostrarMensagem((string)controle.TitleFeedback, (string)controle.MessageFeedback, false);
+            MostrarMensagem((string)controle.TitleFeedback, (string)controle.MessageFeedback);
     }
 
     [RelayCommand]

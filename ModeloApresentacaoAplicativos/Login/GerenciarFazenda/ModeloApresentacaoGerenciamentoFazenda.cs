@@ -25,15 +25,9 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
     [ObservableProperty]
     private bool carregando;
 
-    public event EventHandler? ShowMessageEvent;
-
     public ObservableCollection<FazendaItem> Fazendas => Linhas;
 
-    public string PopupMensagem { get; private set; } = string.Empty;
-
-    public string PopupTitle { get; private set; } = string.Empty;
-
-    public bool PopupGoBack => false;
+    public bool PopupGoBack => PopupExecuteGoBack;
 
     public IRelayCommand ComandoNovo => NovoCommand;
 
@@ -49,9 +43,7 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
         var excluidos = 0;
         armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, talhoes => excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade));
         await Carregar();
-        PopupTitle = "Fazenda excluída";
-        PopupMensagem = $"A fazenda {fazenda.Nome} foi excluída, com {excluidos} talhão(ões).";
-        ShowMessageEvent?.Invoke(this, EventArgs.Empty);
+        MostrarMensagem("Fazenda excluída", $"A fazenda {fazenda.Nome} foi excluída, com {excluidos} talhão(ões).");
     }
 
     protected override Task Iniciar(Void? entrada) => Carregar();

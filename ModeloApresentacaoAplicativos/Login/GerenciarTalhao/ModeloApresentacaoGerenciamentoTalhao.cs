@@ -28,18 +28,10 @@ public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoL
     [ObservableProperty]
     private bool processando;
 
-    public event EventHandler? ShowMessageEvent;
-
     public ObservableCollection<TalhaoItem> ListaTalhoes => Linhas;
 
     /// <summary>The sync server can be reached (the status icon).</summary>
     public bool IsOnline { get; } = ServidorSincronizacao.Configurado(Armazenamento.PastaDados).IsOnline;
-
-    public string PopupMensagem { get; private set; } = string.Empty;
-
-    public string PopupTitle { get; private set; } = string.Empty;
-
-    public bool PopupExecuteGoBack => false;
 
     public IRelayCommand ComandoNovo => NovoCommand;
 
@@ -69,9 +61,7 @@ public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoL
         if (talhao is null) return;
         armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, todos => todos.RemoveAll(t => t.Identidade == talhao.Identidade));
         await ObterTalhoes();
-        PopupTitle = "Talhão excluído";
-        PopupMensagem = $"O talhão {talhao.Nome} foi excluído.";
-        ShowMessageEvent?.Invoke(this, EventArgs.Empty);
+        MostrarMensagem("Talhão excluído", $"O talhão {talhao.Nome} foi excluído.");
     }
 
     protected override Task Iniciar(IdentidadeFazenda? entrada)
