@@ -9,6 +9,9 @@ public record ConfiguracaoSerial(string? Porta, int? Baudrate)
 {
     /// <summary>The standard serial rates, in bits per second.</summary>
     public static int[] Baudrates { get; } = [4800, 9600, 19200, 38400, 57600, 115200, 230400, 460800, 921600];
+
+    /// <summary>The machine's serial ports, by name.</summary>
+    public static string[] PortasSeriais() => SerialPort.GetPortNames().Order().ToArray();
 }
 
 /// <summary>
@@ -26,7 +29,7 @@ public partial class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApres
     [ObservableProperty]
     private int? baundrateSelecionado;
 
-    public string[] ListaPortasSeriais { get; } = SerialPort.GetPortNames().Order().ToArray();
+    public string[] ListaPortasSeriais { get; } = ConfiguracaoSerial.PortasSeriais();
 
     public int[] ListaBaundrate => ConfiguracaoSerial.Baudrates;
 

@@ -1,4 +1,3 @@
-using System.IO.Ports;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Aplicativos.Dados;
@@ -28,7 +27,7 @@ public partial class ModeloApresentacaoConfiguracoesGps : ModeloApresentacao<Ide
 
     public string[] ListaTipoAntena { get; } = ["Interna", "Externa"];
 
-    public string[] ListaPortasSeriais { get; } = SerialPort.GetPortNames().Order().ToArray();
+    public string[] ListaPortasSeriais { get; } = ConfiguracaoSerial.PortasSeriais();
 
     public int[] ListaBaundrate => ConfiguracaoSerial.Baudrates;
 
