@@ -39,7 +39,7 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
     /// <summary>Deletes the farm with its talhões and says so.</summary>
     public async Task ExcluirFazenda(FazendaItem fazenda)
     {
-        armazenamento.Gravar(Armazenamento.Fazendas, fazendas.Where(f => f.Identidade != fazenda.Identidade).ToList());
+        armazenamento.Alterar<Fazenda>(Armazenamento.Fazendas, todas => todas.RemoveAll(f => f.Identidade == fazenda.Identidade));
         var excluidos = 0;
         armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, talhoes => excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade));
         await Carregar();
