@@ -51,6 +51,9 @@ public abstract partial class ModeloApresentacao<TEntrada, TSaida> : ObservableO
 
     protected INavegacao? Navegacao { get; private set; }
 
+    /// <summary>The device's store.</summary>
+    protected Armazenamento Armazenamento { get; } = new();
+
     /// <summary>Raised for the screen to show the message pop-up of PopupTitle and PopupMensagem.</summary>
     public event EventHandler? ShowMessageEvent;
 

@@ -42,8 +42,6 @@ public abstract partial class ModeloApresentacaoCadastroContorno<TEntrada, TSaid
     protected string TextoArquivo =>
         !ArquivoValido ? "Nenhum arquivo" : NomeArquivoShape is { Length: > 0 } nome ? nome : "Contorno salvo";
 
-    protected Armazenamento Armazenamento { get; } = new();
-
     /// <summary>Hectares as the view's sanitizer leaves them: digits and the default culture's separator.</summary>
     protected static double LerHectares(string texto) =>
         double.TryParse(texto, NumberStyles.AllowDecimalPoint, CultureInfo.DefaultThreadCurrentCulture, out var hectares)

@@ -22,11 +22,10 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
 
     protected override async Task Iniciar(IdentidadeAplicativo? entrada)
     {
-        var armazenamento = new Armazenamento();
-        var servidor = ServidorSincronizacao.Configurado(armazenamento.Pasta);
+        var servidor = ServidorSincronizacao.Configurado(Armazenamento.Pasta);
         if (servidor.IsOnline)
         {
-            await Sincronizar(armazenamento, servidor);
+            await Sincronizar(servidor);
             EstadoEventos = "Sincronização concluída.";
         }
         else
@@ -42,10 +41,10 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
     /// Download: the server's farms and talhões the device lacks; process: adding them to the device's
     /// store; upload: the device's own that the server lacks or holds in another form.
     /// </summary>
-    private async Task Sincronizar(Armazenamento armazenamento, ServidorSincronizacao servidor)
+    private async Task Sincronizar(ServidorSincronizacao servidor)
     {
-        var fazendas = armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? [];
-        var talhoes = armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
+        var fazendas = Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? [];
+        var talhoes = Armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? [];
         List<Fazenda> novasFazendas = [];
         List<Talhao> novosTalhoes = [];
         Dictionary<string, string> fazendasRemotas = [], talhoesRemotos = [];
@@ -64,8 +63,8 @@ public partial class ModeloApresentacaoInitialLoginAplicativo : ModeloApresentac
         EstadoEventos = "Processando as mensagens recebidas…";
         (status.QuantidadeMensagensProcess, status.MensagensPorSegundoProcess) = await Etapa(v => status.Processando = v, () =>
         {
-            armazenamento.Gravar(Armazenamento.Fazendas, fazendas.Concat(novasFazendas).ToList());
-            armazenamento.Gravar(Armazenamento.Talhoes, talhoes.Concat(novosTalhoes).ToList());
+            Armazenamento.Gravar(Armazenamento.Fazendas, fazendas.Concat(novasFazendas).ToList());
+            Armazenamento.Gravar(Armazenamento.Talhoes, talhoes.Concat(novosTalhoes).ToList());
             return novasFazendas.Count + novosTalhoes.Count;
         });
 

@@ -25,7 +25,7 @@ public partial class ModeloApresentacaoConfiguracaoDeslocamentoImplementoY : Mod
     protected override Task Iniciar(IdentidadeTipoControlador[]? entrada)
     {
         tipos = entrada!;
-        InicializarDeslocamento?.Invoke(tipos.Length > 0 ? new Armazenamento().Ler<double>(Nome(tipos[0])) : 0);
+        InicializarDeslocamento?.Invoke(tipos.Length > 0 ? Armazenamento.Ler<double>(Nome(tipos[0])) : 0);
         return Task.CompletedTask;
     }
 
@@ -34,10 +34,9 @@ public partial class ModeloApresentacaoConfiguracaoDeslocamentoImplementoY : Mod
     {
         try
         {
-            var armazenamento = new Armazenamento();
             // Through decimal, so that 1.1f is kept as 1.1 and not as 1.100000023841858.
             foreach (var tipo in tipos)
-                armazenamento.Gravar(Nome(tipo), (double)(decimal)distancia);
+                Armazenamento.Gravar(Nome(tipo), (double)(decimal)distancia);
             return Task.FromResult(true);
         }
         catch (Exception erro) when (erro is IOException or UnauthorizedAccessException)

@@ -21,7 +21,6 @@ public record ConfiguracaoSerial(string? Porta, int? Baudrate)
 public partial class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApresentacao<Void, Void>
 {
     private const string Nome = "placa-eletronica";
-    private readonly Armazenamento armazenamento = new();
 
     [ObservableProperty]
     private string? portaSerialSelecionada;
@@ -37,7 +36,7 @@ public partial class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApres
 
     protected override Task Iniciar(Void? entrada)
     {
-        var salvo = armazenamento.Ler<ConfiguracaoSerial>(Nome);
+        var salvo = Armazenamento.Ler<ConfiguracaoSerial>(Nome);
         PortaSerialSelecionada = salvo?.Porta;
         BaundrateSelecionado = salvo?.Baudrate;
         return Task.CompletedTask;
@@ -45,5 +44,5 @@ public partial class ModeloApresentacaoConfiguracaoPlacaEletronica : ModeloApres
 
     [RelayCommand]
     private void AlterarConfiguracao() =>
-        armazenamento.Gravar(Nome, new ConfiguracaoSerial(PortaSerialSelecionada, BaundrateSelecionado));
+        Armazenamento.Gravar(Nome, new ConfiguracaoSerial(PortaSerialSelecionada, BaundrateSelecionado));
 }

@@ -28,7 +28,7 @@ public partial class ModeloApresentacaoConfiguracaoSecaoAutomatica : ModeloApres
     protected override Task Iniciar(IdentidadeTipoControlador? entrada)
     {
         nome = "secao-automatica-" + entrada!.Id;
-        if (new Armazenamento().Ler<Configuracao>(nome) is { } salva)
+        if (Armazenamento.Ler<Configuracao>(nome) is { } salva)
         {
             QuantidadeSecoes = salva.QuantidadeSecoes.ToString(CultureInfo.InvariantCulture);
             LarguraSecoes = salva.LarguraSecoes.ToString(CultureInfo.InvariantCulture);
@@ -46,5 +46,5 @@ public partial class ModeloApresentacaoConfiguracaoSecaoAutomatica : ModeloApres
     private bool PodeSalvar() => Digitada is not null;
 
     [RelayCommand(CanExecute = nameof(PodeSalvar))]
-    private void Salvar() => new Armazenamento().Gravar(nome, Digitada);
+    private void Salvar() => Armazenamento.Gravar(nome, Digitada);
 }

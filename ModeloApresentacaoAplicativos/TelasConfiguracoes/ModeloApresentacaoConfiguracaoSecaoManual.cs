@@ -24,7 +24,7 @@ public partial class ModeloApresentacaoConfiguracaoSecaoManual : ModeloApresenta
     protected override Task Iniciar(IdentidadeTipoControlador? entrada)
     {
         nome = "secao-manual-" + entrada!.Id;
-        if (new Armazenamento().Ler<List<double>>(nome) is { } larguras)
+        if (Armazenamento.Ler<List<double>>(nome) is { } larguras)
         {
             QuantidadeSecoes = larguras.Count.ToString(CultureInfo.InvariantCulture);
             for (var i = 0; i < larguras.Count; i++)
@@ -55,5 +55,5 @@ public partial class ModeloApresentacaoConfiguracaoSecaoManual : ModeloApresenta
     private bool PodeSalvar() => ListaSecoes.All(linha => Largura(linha) is not null);
 
     [RelayCommand(CanExecute = nameof(PodeSalvar))]
-    private void Salvar() => new Armazenamento().Gravar(nome, ListaSecoes.Select(linha => Largura(linha)!.Value).ToList());
+    private void Salvar() => Armazenamento.Gravar(nome, ListaSecoes.Select(linha => Largura(linha)!.Value).ToList());
 }

@@ -13,7 +13,6 @@ public record ConfiguracaoGps(string? TipoAntena, string? Porta, int? Baudrate);
 /// </summary>
 public partial class ModeloApresentacaoConfiguracoesGps : ModeloApresentacao<IdentidadeAplicativo, Void>
 {
-    private readonly Armazenamento armazenamento = new();
     private string nome = "";
 
     [ObservableProperty]
@@ -36,7 +35,7 @@ public partial class ModeloApresentacaoConfiguracoesGps : ModeloApresentacao<Ide
     protected override Task Iniciar(IdentidadeAplicativo? entrada)
     {
         nome = "gps-" + entrada!.Id;
-        var salvo = armazenamento.Ler<ConfiguracaoGps>(nome);
+        var salvo = Armazenamento.Ler<ConfiguracaoGps>(nome);
         TipoAntenaSelecionado = salvo?.TipoAntena;
         PortaSerialSelecionada = salvo?.Porta;
         BaundrateSelecionado = salvo?.Baudrate;
@@ -45,5 +44,5 @@ public partial class ModeloApresentacaoConfiguracoesGps : ModeloApresentacao<Ide
 
     [RelayCommand]
     private void Salvar() =>
-        armazenamento.Gravar(nome, new ConfiguracaoGps(TipoAntenaSelecionado, PortaSerialSelecionada, BaundrateSelecionado));
+        Armazenamento.Gravar(nome, new ConfiguracaoGps(TipoAntenaSelecionado, PortaSerialSelecionada, BaundrateSelecionado));
 }

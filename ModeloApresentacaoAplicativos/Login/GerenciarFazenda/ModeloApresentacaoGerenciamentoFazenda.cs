@@ -12,7 +12,6 @@ namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.Login.Gere
 /// </summary>
 public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacaoLista<Void, Fazenda, FazendaItem>
 {
-    private readonly Armazenamento armazenamento = new();
     private List<Fazenda> fazendas = [];
 
     [ObservableProperty]
@@ -39,9 +38,9 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
     /// <summary>Deletes the farm with its talhões and says so.</summary>
     public async Task ExcluirFazenda(FazendaItem fazenda)
     {
-        armazenamento.Alterar<Fazenda>(Armazenamento.Fazendas, todas => todas.RemoveAll(f => f.Identidade == fazenda.Identidade));
+        Armazenamento.Alterar<Fazenda>(Armazenamento.Fazendas, todas => todas.RemoveAll(f => f.Identidade == fazenda.Identidade));
         var excluidos = 0;
-        armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, talhoes => excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade));
+        Armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, talhoes => excluidos = talhoes.RemoveAll(t => t.Fazenda == fazenda.Identidade));
         await Carregar();
         MostrarMensagem("Fazenda excluída", $"A fazenda {fazenda.Nome} foi excluída, com {excluidos} talhão(ões).");
     }
@@ -64,7 +63,7 @@ public partial class ModeloApresentacaoGerenciamentoFazenda : ModeloApresentacao
     private async Task Carregar()
     {
         Carregando = true;
-        fazendas = await Task.Run(() => armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? []);
+        fazendas = await Task.Run(() => Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? []);
         Exibir(fazendas.Select(f => new FazendaItem(f.Identidade, f.Nome, f.Hectares.ToString("N2"))));
         HasFazendas = Total > 0;
         Carregando = false;

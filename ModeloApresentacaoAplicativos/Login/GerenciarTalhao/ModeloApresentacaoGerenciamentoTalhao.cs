@@ -14,7 +14,6 @@ namespace Solribex.Maquina.Apresentacao.ModeloApresentacaoAplicativos.Login.Gere
 /// </summary>
 public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoLista<IdentidadeFazenda, Talhao, TalhaoItem>
 {
-    private readonly Armazenamento armazenamento = new();
     private IdentidadeFazenda? fazenda;
     private List<Talhao> talhoes = [];
 
@@ -45,8 +44,8 @@ public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoL
     {
         Processando = true;
         var (fazendas, todos) = await Task.Run(() => (
-            armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? [],
-            armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? []));
+            Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas) ?? [],
+            Armazenamento.Ler<List<Talhao>>(Armazenamento.Talhoes) ?? []));
         talhoes = todos.Where(t => fazenda is null || t.Fazenda == fazenda).ToList();
         Exibir(talhoes.Select(t => new TalhaoItem(t.Identidade,
             fazendas.FirstOrDefault(f => f.Identidade == t.Fazenda)?.Nome ?? string.Empty,
@@ -59,7 +58,7 @@ public partial class ModeloApresentacaoGerenciamentoTalhao : ModeloApresentacaoL
     public async Task ExcluirTalhao(TalhaoItem? talhao)
     {
         if (talhao is null) return;
-        armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, todos => todos.RemoveAll(t => t.Identidade == talhao.Identidade));
+        Armazenamento.Alterar<Talhao>(Armazenamento.Talhoes, todos => todos.RemoveAll(t => t.Identidade == talhao.Identidade));
         await ObterTalhoes();
         MostrarMensagem("Talhão excluído", $"O talhão {talhao.Nome} foi excluído.");
     }
