@@ -1,4 +1,3 @@
-using System.Globalization;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
@@ -11,8 +10,6 @@ public partial class App : Application
 {
     public override void Initialize()
     {
-        // The views read the decimal separator from the default thread culture.
-        CultureInfo.DefaultThreadCurrentCulture ??= CultureInfo.CurrentCulture;
         AvaloniaXamlLoader.Load(this);
     }
 

@@ -41,13 +41,14 @@ public sealed class CadastrosTestes : IDisposable
     {
         var t = new Terminal();
         var shp = Shapefile(t, "sede", Quadra);
+        File.Move(shp, shp = Path.ChangeExtension(shp, ".SHP"));
         t.Executar("ApresentacaoCadastroFazenda");
         var modelo = (await t.Tela<ApresentacaoCadastroFazenda>()).ModeloApresentacao;
         Assert.Equal("Cadastrar Fazenda", modelo.TituloCadastro);
         Digitar(t, "TextBoxNome", "Sede");
         Digitar(t, "HectaresFazendaTextBox", "12,5");
         Carregar(t, shp);
-        Assert.Equal("sede.shp", Arquivo(t));
+        Assert.Equal("sede.SHP", Arquivo(t));
         Assert.Contains("Fazenda salva com sucesso.", await Salvar(t, t.Fluxo));
         var fazenda = Assert.Single(t.Armazenamento.Ler<List<Fazenda>>(Armazenamento.Fazendas)!);
         Assert.Equal(("Sede", 12.5), (fazenda.Nome, fazenda.Hectares));
@@ -71,7 +72,7 @@ public sealed class CadastrosTestes : IDisposable
         var t = new Terminal();
         var beta = new Fazenda(new(Guid.NewGuid()), "Beta", 20, []);
         t.Armazenamento.Gravar(Armazenamento.Fazendas, new List<Fazenda> { new(new(Guid.NewGuid()), "Alfa", 10, []), beta });
-        var shp = Shapefile(t, "talhao", Quadra);
+        var shp = Shapefile(t, "talhao.norte", Quadra);
         t.Executar("ApresentacaoCadastroTalhao");
         await t.Tela<ApresentacaoCadastroTalhao>();
         var fazendas = t.Achar<VComboBox>();
@@ -96,6 +97,7 @@ public sealed class CadastrosTestes : IDisposable
     [AvaloniaFact]
     public async Task SalvarPedeNomeHectaresAcimaDeZeroEFazenda()
     {
+        CultureInfo.DefaultThreadCurrentCulture = null;
         var t = new Terminal();
         t.Armazenamento.Gravar(Armazenamento.Fazendas, new List<Fazenda> { new(new(Guid.NewGuid()), "Alfa", 10, []) });
         t.Executar("ApresentacaoCadastroFazenda");

@@ -34,6 +34,10 @@ public class DeslocamentoTestes
         t.Tocar(t.Achar<Border>("BorderTexto"));
         t.Teclas("2.5");
         Assert.Equal("2.5", Campo(t));
+        t.Tocar(t.Achar<GroupButton>("BtnAtras"));
+        Assert.Equal("1.5", Campo(t));
+        t.Tocar(t.Achar<GroupButton>("BtnFrente"));
+        Assert.Equal("2.5", Campo(t));
         t.Tocar(t.Botao("Salvar"));
         await Terminal.Esperar(() => t.Achar<DialogHost>("SalvarPopUp").IsOpen);
         Assert.Equal(2.5, t.Armazenamento.Ler<double>(Nome));

@@ -75,8 +75,8 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
         #region Propriedades
 
         /// <summary>
-        /// Decides which direction label receives the typed text. It stays Nenhum until the
-        /// distance field is tapped.
+        /// Decides which direction label receives the typed text. It is Nenhum until the
+        /// distance field is tapped, and again after each change of direction.
         /// </summary>
         private LabelSelectedDeslocamentoGps labelSelectedDeslocamentoAntenaGps = LabelSelectedDeslocamentoGps.Nenhum;
         
@@ -272,6 +272,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
         /// </summary>
         private void GroupButton_IsCheckedChanged(object sender, RoutedEventArgs e)
         {
+            labelSelectedDeslocamentoAntenaGps = LabelSelectedDeslocamentoGps.Nenhum;
             if (BtnFrente.IsChecked == true && TextoKeyboard != TextoLabelFrente)
             {
                 TextoKeyboard = TextoLabelFrente;
@@ -284,6 +285,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
         /// </summary>
         private void GroupButton_IsCheckedChanged_1(object sender, RoutedEventArgs e)
         {
+            labelSelectedDeslocamentoAntenaGps = LabelSelectedDeslocamentoGps.Nenhum;
             if (BtnAtras.IsChecked == true && TextoKeyboard != TextoLabelAtras)
             {
                 TextoKeyboard = TextoLabelAtras;

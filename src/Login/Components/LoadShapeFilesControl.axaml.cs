@@ -249,7 +249,9 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
             }
 
             // The selection is cleared after the command runs, so the command sees the file names
-            // before they are reset. The streams are dropped without being disposed.
+            // before they are reset. The streams, read by then, are closed.
+            FileShape?.Value.Dispose();
+            FileDBase?.Value.Dispose();
             FileShape = null;
 
             FileDBase = null;
@@ -327,11 +329,14 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
         private async void FuncaoCarregarShp()
         {
             // The state is reset before the dialog opens: Error is true until LoadGeoPolygon
-            // succeeds, and both files are cleared. Picking a new .shp always drops any .dbf
-            // picked before.
+            // succeeds, and both files are closed and cleared, so loading is off until a new pair
+            // is picked. Picking a new .shp always drops any .dbf picked before.
             Error = true;
             Success = false;
+            CarregarHabilitado = false;
 
+            FileShape?.Value.Dispose();
+            FileDBase?.Value.Dispose();
             FileShape = null;
             FileDBase = null;
 
@@ -377,8 +382,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                         MessageFeedback = "Este arquivo Shape n�o tem um arquivo .DBF correspondente.";
                         TitleFeedback = "Aten��o";
 
-                        // The return leaves FileDBase null, and CarregarHabilitado keeps its
-                        // earlier value.
+                        // The return leaves FileDBase null, and loading off.
                         return;
                     }
 
@@ -399,6 +403,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                 Patterns = ["*.dbf"]
             };
 
+            FileDBase?.Value.Dispose();
             FileDBase = await LoadDialog(title, [filter], ".dbf").WithSync();
 
             if (FileDBase != null)
@@ -409,6 +414,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
                 {
                     NomeArquivoDBase = NomeArquivoDBF = string.Empty;
 
+                    FileDBase.Value.Value.Dispose();
                     FileDBase = null;
 
                     return;
@@ -422,28 +428,20 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
 
 
         /// <summary>
-        /// Returns true unless both files are chosen and their base names before the first '.'
-        /// differ. The extension check is case-sensitive, so "x.SHP" is not compared at all and
-        /// returns true.
+        /// Returns true unless both files are chosen and their names without the extension
+        /// differ. The extension is compared without regard to case, as the dialog checks it.
         /// </summary>
         private bool ValidaArquivoEscolhido(string fileName)
         {
-            var fileNameComponents = Path.GetFileName(fileName).Split('.');
+            var extension = Path.GetExtension(fileName);
 
-            // fileNameComponents[1] assumes the name has a dot. A name with none throws
-            // IndexOutOfRangeException, which nothing in this class catches, and the exception
-            // escapes from an async void caller.
-            if (fileNameComponents[1].Equals("shp") && FileDBase != null)
+            if (extension.Equals(".shp", StringComparison.OrdinalIgnoreCase) && FileDBase != null)
             {
-                var fileDBaseNameComponents = Path.GetFileName(FileDBase.Value.Key).Split('.');
-
-                return fileNameComponents[0].Equals(fileDBaseNameComponents[0]);
+                return Path.GetFileNameWithoutExtension(fileName).Equals(Path.GetFileNameWithoutExtension(FileDBase.Value.Key));
             }
-            else if (fileNameComponents[1].Equals("dbf") && FileShape != null)
+            else if (extension.Equals(".dbf", StringComparison.OrdinalIgnoreCase) && FileShape != null)
             {
-                var fileShapeNameComponents = Path.GetFileName(FileShape.Value.Key).Split('.');
-
-                return fileNameComponents[0].Equals(fileShapeNameComponents[0]);
+                return Path.GetFileNameWithoutExtension(fileName).Equals(Path.GetFileNameWithoutExtension(FileShape.Value.Key));
             }
 
             return true;
@@ -455,14 +453,15 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.Login.Components
             // Error stays as it was set by the last pick.
             if (fileShape != null && fileDBase != null)
             {
-                var shapeFileComponents = fileShape.Value.Key.Split('.');
-                var dBaseComponents = fileDBase.Value.Key.Split('.');
+                var shapeFile = fileShape.Value.Key;
+                var dBaseFile = fileDBase.Value.Key;
 
-                // Both names are split on '.', and only the first two parts are compared, so
-                // "a.b.shp" and "a.b.dbf" pass with parts "a" and "b". The extensions must be
-                // lowercase here, because the comparison is ordinal. A shapefile named "x.SHP"
-                // makes this return with nothing loaded and no feedback shown.
-                if (shapeFileComponents[0] != dBaseComponents[0] || shapeFileComponents[1] != ("shp") || dBaseComponents[1] != ("dbf"))
+                // The names without the extension must be the same, so "a.b.shp" goes with
+                // "a.b.dbf". The extensions are compared without regard to case, as the dialog
+                // checks them, so "x.SHP" loads too.
+                if (Path.GetFileNameWithoutExtension(shapeFile) != Path.GetFileNameWithoutExtension(dBaseFile)
+                    || !Path.GetExtension(shapeFile).Equals(".shp", StringComparison.OrdinalIgnoreCase)
+                    || !Path.GetExtension(dBaseFile).Equals(".dbf", StringComparison.OrdinalIgnoreCase))
                 {
                     return;
                 }

@@ -98,7 +98,7 @@ public partial class ApresentacaoCadastroFazenda : UserControl<ModeloApresentaca
     private string SanitizeInput(string input)
     {
             if (string.IsNullOrWhiteSpace(input)) return string.Empty;
-            var decimalSeparator = CultureInfo.DefaultThreadCurrentCulture.NumberFormat.NumberDecimalSeparator;
+            var decimalSeparator = (CultureInfo.DefaultThreadCurrentCulture ?? CultureInfo.CurrentCulture).NumberFormat.NumberDecimalSeparator;
             var regex = new Regex(@"^\d*(" + Regex.Escape(decimalSeparator) + @"\d*)?$");
 
             var filtered = Regex.Replace(input, @"[^\d" + Regex.Escape(decimalSeparator) + "]", string.Empty);

@@ -90,16 +90,17 @@ public partial class ApresentacaoCadastroTalhao : UserControl<ModeloApresentacao
     }
 
     /// <summary>
-    /// Keeps only digits and the default thread culture's decimal separator, and merges any extra
-    /// separators into the first. With "," as separator, "1a2,5,3" becomes "12,5,3", then "12,53".
-    /// Input that is null or only whitespace gives an empty string.
+    /// Keeps only digits and the default thread culture's decimal separator (else the current
+    /// culture's), and merges any extra separators into the first. With "," as separator,
+    /// "1a2,5,3" becomes "12,5,3", then "12,53". Input that is null or only whitespace gives an
+    /// empty string.
     /// </summary>
     private string SanitizeInput(string input)
     {
         if (string.IsNullOrWhiteSpace(input))
             return string.Empty;
 
-        var decimalSeparator = CultureInfo.DefaultThreadCurrentCulture.NumberFormat.NumberDecimalSeparator;
+        var decimalSeparator = (CultureInfo.DefaultThreadCurrentCulture ?? CultureInfo.CurrentCulture).NumberFormat.NumberDecimalSeparator;
 
         // Digits, then at most one separator followed by digits. An empty string also matches.
         var regex = new Regex(@"^\d*(" + Regex.Escape(decimalSeparator) + @"\d*)?$");
