@@ -270,7 +270,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
         /// <summary>
         /// Loads the front value into the field, so each direction keeps its own distance.
         /// </summary>
-        private void GroupButton_IsCheckedChanged(object sender, RoutedEventArgs e)
+        private void BtnFrente_IsCheckedChanged(object sender, RoutedEventArgs e)
         {
             labelSelectedDeslocamentoAntenaGps = LabelSelectedDeslocamentoGps.Nenhum;
             if (BtnFrente.IsChecked == true && TextoKeyboard != TextoLabelFrente)
@@ -283,7 +283,7 @@ namespace Solribex.Maquina.Apresentacao.ApresentacaoAplicativos.TelasConfiguraco
         /// This runs on both check and uncheck. It loads the behind value when checked, and always
         /// clears the highlight and stops keypad entry.
         /// </summary>
-        private void GroupButton_IsCheckedChanged_1(object sender, RoutedEventArgs e)
+        private void BtnAtras_IsCheckedChanged(object sender, RoutedEventArgs e)
         {
             labelSelectedDeslocamentoAntenaGps = LabelSelectedDeslocamentoGps.Nenhum;
             if (BtnAtras.IsChecked == true && TextoKeyboard != TextoLabelAtras)
