@@ -83,7 +83,7 @@ public partial class ApresentacaoCadastroFazenda : UserControl<ModeloApresentaca
             if (e.Property.Name == "VText")
             {
                 // A null new value is ignored, so the model keeps its previous value.
-                if (e.NewValue is var value && value != null)
+                if (e.NewValue != null)
                 {
                     ModeloApresentacao.HectaresFazenda = SanitizeInput(e.GetNewValue<string>());
                 }

@@ -105,7 +105,7 @@ public partial class ApresentacaoGerenciamentoTalhao : UserControl<ModeloApresen
         mainPanel.Opacity = 0.8;
         mainPanel.ZIndex = 0;
         // "popupMensagem" must match the Identifier of the message DialogHost in the markup.
-        var result = await DialogHost.Show(DialogType.Mensagem, new()
+        await DialogHost.Show(DialogType.Mensagem, new()
         {
             OkButtonText = "Fechar",
             TitleText = title,
